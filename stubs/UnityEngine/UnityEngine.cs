@@ -229,7 +229,7 @@ public static class Engine
 
     public static void Step()
     {
-        foreach (var b in Live<MonoBehaviour>().Where(b => !b.started))
+        foreach (var b in Live<MonoBehaviour>().Where(b => b.enabled && !b.started))
         {
             b.started = true;
             Call(b, "Start");
