@@ -25,7 +25,7 @@ public class AI : MonoBehaviour
 
         if (hitTag == "Player" && !isGrowling)
         {
-            StartCoroutine(Chick());
+            StartCoroutine(Attack());
         }
 
         if (hitTag != "Player")
@@ -35,7 +35,7 @@ public class AI : MonoBehaviour
         }
     }
 
-    IEnumerator Chick()
+    IEnumerator Attack()
     {
         isGrowling = true;
         Chicken.GetComponent<Animator>().Play("AttackB", -1, 0f);
